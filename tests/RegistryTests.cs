@@ -1,0 +1,165 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace CysaTia.NeoRegEdit.Tests
+{
+	/// <summary>
+	/// The registry jobs, run from the main window's handlers and the dialogs they open.
+	/// </summary>
+	public class RegistryTests
+	{
+		[Fact]
+		public void BrowseListsSubkeysAndValuesOnce()
+		{
+			Microsoft.Win32.RegistryKey key = Ui.Key("browse");
+			key.CreateSubKey("sub");
+			key.SetValue("name", "text");
+			key.SetValue("data", new byte[] { 0x0A, 0xFF });
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.SelectKey(main, "browse");
+				Assert.Equal(new[] { "sub", "data - 0A FF ", "name - text" }, Ui.Texts(node));
+				Assert.True(Ui.Get<MenuItem>(main, "miAddValue").Enabled);
+
+				Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest");
+				Ui.SelectKey(main, "browse");
+				Assert.Equal(3, node.Nodes.Count);
+			}
+		}
+
+		[Fact]
+		public void EditValueShowsItAndSavesTheNewText()
+		{
+			Microsoft.Win32.RegistryKey key = Ui.Key("edit");
+			key.SetValue("name", "old");
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "edit", "name - old");
+				string shown = null;
+				var seen = Ui.Run(() => Ui.Click(main, "miEdit_Click"), form =>
+				{
+					shown = Ui.Get<TextBox>(form, "txtValue").Text;
+					Ui.Get<TextBox>(form, "txtValue").Text = "new";
+					Ui.Click(form, "btnSave_Click");
+				});
+				Assert.Equal("old", shown);
+				Assert.Contains("Key Was Edited", seen);
+				Assert.Equal("new", Ui.Open("edit").GetValue("name"));
+				Assert.Equal("name - new", node.Text);
+			}
+		}
+
+		[Fact]
+		public void DeleteValueRemovesItAndItsNode()
+		{
+			Microsoft.Win32.RegistryKey key = Ui.Key("delvalue");
+			key.SetValue("name", "old");
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "delvalue", "name - old");
+				TreeNode parent = node.Parent;
+				Ui.Run(() => Ui.Click(main, "miEdit_Click"), form => Ui.Click(form, "btnDelete_Click"));
+				Assert.Empty(Ui.Open("delvalue").GetValueNames());
+				Assert.Empty(Ui.Texts(parent));
+			}
+		}
+
+		[Fact]
+		public void AddValueWritesItAndAddsItsNode()
+		{
+			Ui.Key("addvalue");
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.SelectKey(main, "addvalue");
+				Ui.Run(() => Ui.Click(main, "miAddValue_Click"), form =>
+				{
+					Ui.Get<TextBox>(form, "txtKey").Text = "added";
+					Ui.Get<TextBox>(form, "txtValue").Text = "text";
+					Ui.Click(form, "btnSave_Click");
+				});
+				Assert.Equal("text", Ui.Open("addvalue").GetValue("added"));
+				Assert.Equal(new[] { "added - text" }, Ui.Texts(node));
+			}
+		}
+
+		[Fact]
+		public void AddFolderCreatesTheSubkeyAndItsNode()
+		{
+			Ui.Key("addfolder");
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.SelectKey(main, "addfolder");
+				Ui.Run(() => Ui.Click(main, "miAddFolder_Click"), form =>
+				{
+					Ui.Get<TextBox>(form, "txtFolder").Text = "made";
+					Ui.Click(form, "btnSave_Click");
+				});
+				Assert.Equal(new[] { "made" }, Ui.Open("addfolder").GetSubKeyNames());
+				Assert.Equal(new[] { "made" }, Ui.Texts(node));
+			}
+		}
+
+		[Fact]
+		public void EmptyNamesAreRefusedAndNothingIsWritten()
+		{
+			Ui.Key("empty");
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.SelectKey(main, "empty");
+				var value = Ui.Run(() => Ui.Click(main, "miAddValue_Click"), form =>
+				{
+					Ui.Get<TextBox>(form, "txtValue").Text = "text";
+					Ui.Click(form, "btnSave_Click");
+					form.Close();
+				});
+				var folder = Ui.Run(() => Ui.Click(main, "miAddFolder_Click"), form =>
+				{
+					Ui.Click(form, "btnSave_Click");
+					form.Close();
+				});
+				Assert.Contains("Please enter a value for the registry key", value);
+				Assert.Contains("Please enter the folder name.", folder);
+				Assert.Empty(Ui.Open("empty").GetValueNames());
+				Assert.Empty(Ui.Open("empty").GetSubKeyNames());
+				Assert.Empty(Ui.Texts(node));
+			}
+		}
+
+		[Fact]
+		public void RenameFolderMovesTheWholeSubtree()
+		{
+			Microsoft.Win32.RegistryKey key = Ui.Key("rename");
+			Microsoft.Win32.RegistryKey old = key.CreateSubKey("old");
+			old.SetValue("v", "2");
+			old.CreateSubKey("inner").SetValue("x", new byte[] { 1 });
+			using (frmMain main = Ui.Start())
+			{
+				Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "rename", "old");
+				Ui.Run(() => Ui.Click(main, "miEditFolder_Click"), form =>
+				{
+					Ui.Get<TextBox>(form, "txtFolder").Text = "new";
+					Ui.Click(form, "btnSave_Click");
+				});
+				Assert.Equal(new[] { "new" }, Ui.Open("rename").GetSubKeyNames());
+				Assert.Equal("2", Ui.Open("rename\\new").GetValue("v"));
+				Assert.Equal(new byte[] { 1 }, Ui.Open("rename\\new\\inner").GetValue("x"));
+				Assert.Equal(new[] { "new" }, Ui.Texts(Ui.SelectKey(main, "rename")));
+			}
+		}
+
+		[Fact]
+		public void DeleteFolderRemovesItWithItsSubkeys()
+		{
+			Microsoft.Win32.RegistryKey key = Ui.Key("delfolder");
+			key.CreateSubKey("gone\\inner");
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "delfolder", "gone");
+				TreeNode parent = node.Parent;
+				Ui.Run(() => Ui.Click(main, "miEditFolder_Click"), form => Ui.Click(form, "btnDelete_Click"));
+				Assert.Empty(Ui.Open("delfolder").GetSubKeyNames());
+				Assert.Empty(Ui.Texts(parent));
+			}
+		}
+	}
+}
