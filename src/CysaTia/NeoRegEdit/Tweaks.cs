@@ -162,9 +162,7 @@ namespace CysaTia.NeoRegEdit
             txtTweak.Source=strinodo.ToString();
             break;
             }
-            // Tip number 15 reached from the pager has no case with that text. This block is
-            // selected only when txtCount holds exactly "00".
-            case "00":
+            case "15":
             {
             System.Text.StringBuilder strinodo = new StringBuilder();
             strinodo.Append("<P>Warning, this tweak can be dangerous as some input methods may render the device non functional, you should perform a backup before experiencing with this one !<BR>The Keyboard (Pocket PC default) and the Character Recognizer both seems to work correctly as the default input method, but Transcriber does not.</P><P>Look in HKEY_CLASSES_ROOT\\CLSID\\ for input panels ClassIDs (input panels have the IsSIPInputMethod\\ subkey).<BR>For exemple :Input Method ClassID <BR>Keyboard {42429667-ae04-11d0-a4f8-00aa00a749b9} <BR>Character Recognizer {42429690-ae04-11d0-a4f8-00aa00a749b9} <BR>Transcriber {F0034DD0-2AD4-11d1-9CB0-E84BE8000000} <BR>While you're there, you can change their name (\"Default\" value) and enable/disable them (\"IsSIPInputMethod\\Default\" value).</P><P>Browse to HKEY_CURRENT_USER\\ControlPanel\\Sip\\<BR>Change the \"DefaultIm\" value to the ClassID string of the input method you want to use as the default.</P><BR>");
@@ -509,12 +507,12 @@ namespace CysaTia.NeoRegEdit
 						}
 					break;
                 }//end of case 14
-                case "00":
+                case "15":
                 {
 						MessageBox.Show("Must be done Manually", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                             MessageBoxDefaultButton.Button1);
 					break;
-                }//end of case 00
+                }//end of case 15
                 case "16":
                 {
 						try {
