@@ -36,9 +36,9 @@ namespace Rpn
 					int tl = 0;  
 					if (",+,-,*,/,%,^,==,!=,>=,<=,&&,||,&,|,<<,>>,".IndexOf("," + text  + ",") >= 0) 
 					{
-						// The first value popped, which was pushed last, is the left operand. So
-						// "5 3 -" gives 3 - 5 = -2.
-						int a = stack[--sp], b = stack[--sp]; 
+						// The first value popped, which was pushed last, is the right operand. So
+						// "5 3 -" gives 5 - 3 = 2.
+						int b = stack[--sp], a = stack[--sp]; 
 						if (text.Equals("+")) {tl = a + b;}
 						else if (text.Equals("-")) {tl = a - b;}
 						else if (text.Equals("*")) {tl = a * b;}
