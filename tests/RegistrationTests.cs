@@ -1,4 +1,3 @@
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,10 +30,7 @@ namespace CysaTia.NeoRegEdit.Tests
 		[InlineData(false, null)]
 		public void WrongCodeIsRefused(bool ownerStored, string box)
 		{
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("ControlPanel\\Owner", false);
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("software\\cysatia", false);
-			if (ownerStored)
-				Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Owner").SetValue("Owner", Encoding.Unicode.GetBytes("Test Owner\0"));
+			Ui.Owner(ownerStored);
 			using (frmRegister register = new frmRegister())
 			{
 				register.Show();

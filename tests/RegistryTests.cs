@@ -21,7 +21,7 @@ namespace CysaTia.NeoRegEdit.Tests
 				Assert.Equal(new[] { "sub", "data - 0A FF ", "name - text" }, Ui.Texts(node));
 				Assert.True(Ui.Get<MenuItem>(main, "miAddValue").Enabled);
 
-				Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest");
+				Ui.SelectKey(main);
 				Ui.SelectKey(main, "browse");
 				Assert.Equal(3, node.Nodes.Count);
 			}
@@ -34,7 +34,7 @@ namespace CysaTia.NeoRegEdit.Tests
 			key.SetValue("name", "old");
 			using (frmMain main = Ui.Start())
 			{
-				TreeNode node = Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "edit", "name - old");
+				TreeNode node = Ui.SelectKey(main, "edit", "name - old");
 				string shown = null;
 				var seen = Ui.Run(() => Ui.Click(main, "miEdit_Click"), form =>
 				{
@@ -56,7 +56,7 @@ namespace CysaTia.NeoRegEdit.Tests
 			key.SetValue("name", "old");
 			using (frmMain main = Ui.Start())
 			{
-				TreeNode node = Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "delvalue", "name - old");
+				TreeNode node = Ui.SelectKey(main, "delvalue", "name - old");
 				TreeNode parent = node.Parent;
 				Ui.Run(() => Ui.Click(main, "miEdit_Click"), form => Ui.Click(form, "btnDelete_Click"));
 				Assert.Empty(Ui.Open("delvalue").GetValueNames());
@@ -134,7 +134,7 @@ namespace CysaTia.NeoRegEdit.Tests
 			old.CreateSubKey("inner").SetValue("x", new byte[] { 1 });
 			using (frmMain main = Ui.Start())
 			{
-				Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "rename", "old");
+				Ui.SelectKey(main, "rename", "old");
 				Ui.Run(() => Ui.Click(main, "miEditFolder_Click"), form =>
 				{
 					Ui.Get<TextBox>(form, "txtFolder").Text = "new";
@@ -154,7 +154,7 @@ namespace CysaTia.NeoRegEdit.Tests
 			key.CreateSubKey("gone\\inner");
 			using (frmMain main = Ui.Start())
 			{
-				TreeNode node = Ui.Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", "delfolder", "gone");
+				TreeNode node = Ui.SelectKey(main, "delfolder", "gone");
 				TreeNode parent = node.Parent;
 				Ui.Run(() => Ui.Click(main, "miEditFolder_Click"), form => Ui.Click(form, "btnDelete_Click"));
 				Assert.Empty(Ui.Open("delfolder").GetSubKeyNames());

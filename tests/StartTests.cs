@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,10 +15,7 @@ namespace CysaTia.NeoRegEdit.Tests
 		[InlineData(true)]
 		public void StartShowsRootsAndNagsWhileUnregistered(bool ownerStored)
 		{
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("ControlPanel\\Owner", false);
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("software\\cysatia", false);
-			if (ownerStored)
-				Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Owner").SetValue("Owner", Encoding.Unicode.GetBytes("Test Owner\0"));
+			Ui.Owner(ownerStored);
 
 			System.Collections.Generic.List<string> seen;
 			using (frmMain main = Ui.Start(out seen))

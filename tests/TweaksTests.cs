@@ -1,4 +1,3 @@
-using System.Text;
 using OpenNETCF.Windows.Forms;
 using Xunit;
 

@@ -125,9 +125,23 @@ namespace CysaTia.NeoRegEdit.Tests
 			return Microsoft.Win32.Registry.CurrentUser.OpenSubKey("software\\neotest\\" + path);
 		}
 
-		public static TreeNode SelectKey(frmMain main, string name)
+		/// <summary>
+		/// Selects HKEY_CURRENT_USER\software\neotest and then the nodes named below it.
+		/// </summary>
+		public static TreeNode SelectKey(frmMain main, params string[] names)
 		{
-			return Select(main, "\\HKEY_CURRENT_USER", "software", "neotest", name);
+			return Select(main, new[] { "\\HKEY_CURRENT_USER", "software", "neotest" }.Concat(names).ToArray());
+		}
+
+		/// <summary>
+		/// Removes any stored registration code and stores the owner name, or removes it.
+		/// </summary>
+		public static void Owner(bool stored)
+		{
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("ControlPanel\\Owner", false);
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("software\\cysatia", false);
+			if (stored)
+				Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Owner").SetValue("Owner", System.Text.Encoding.Unicode.GetBytes("Test Owner\0"));
 		}
 
 		public static string[] Texts(TreeNode node)
