@@ -27,25 +27,89 @@ namespace CysaTia.NeoRegEdit.Tests
 			}
 		}
 
-		[Fact]
-		public void EditValueShowsItAndSavesTheNewText()
+		/// <summary>
+		/// A string, a DWORD and a binary value each keep their type.
+		/// </summary>
+		[Theory]
+		[InlineData("old", "old", "new", "new", "name - new")]
+		[InlineData(5, "5", "7", 7, "name - 7")]
+		[InlineData(new byte[] { 1, 0xAB }, "01 AB ", "01 CD", new byte[] { 1, 0xCD }, "name - 01 CD ")]
+		public void EditValueShowsItAndSavesTheNewText(object stored, string shown, string typed, object saved, string text)
 		{
 			Microsoft.Win32.RegistryKey key = Ui.Key("edit");
+			key.SetValue("name", stored);
+			using (frmMain main = Ui.Start())
+			{
+				TreeNode node = Ui.SelectKey(main, "edit", "name - " + shown);
+				string old = null;
+				var seen = Ui.Run(() => Ui.Click(main, "miEdit_Click"), form =>
+				{
+					old = Ui.Get<TextBox>(form, "txtValue").Text;
+					Ui.Get<TextBox>(form, "txtValue").Text = typed;
+					Ui.Click(form, "btnSave_Click");
+				});
+				Assert.Equal(shown, old);
+				Assert.Contains("Key Was Edited", seen);
+				Assert.Equal(saved, Ui.Open("edit").GetValue("name"));
+				Assert.Equal(text, node.Text);
+			}
+		}
+
+		[Fact]
+		public void AValueThatCannotBeSavedShowsTheError()
+		{
+			Ui.Key("bad").SetValue("name", 5);
+			using (frmMain main = Ui.Start())
+			{
+				Ui.SelectKey(main, "bad", "name - 5");
+				var seen = Ui.Run(() => Ui.Click(main, "miEdit_Click"), form =>
+				{
+					Ui.Get<TextBox>(form, "txtValue").Text = "five";
+					Ui.Click(form, "btnSave_Click");
+					form.Close();
+				});
+				Assert.Equal(new[] { "Edit Registry Value", "Error Saving Key" }, seen);
+				Assert.Equal(5, Ui.Open("bad").GetValue("name"));
+			}
+		}
+
+		/// <summary>
+		/// Delete where the value, or its whole key, went away after browsing: the node goes, and
+		/// the key's default value stays.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void DeletingAValueThatIsGoneRemovesItsNode(bool keyGone)
+		{
+			Microsoft.Win32.RegistryKey key = Ui.Key("gone");
+			key.SetValue("", "keep");
 			key.SetValue("name", "old");
 			using (frmMain main = Ui.Start())
 			{
-				TreeNode node = Ui.SelectKey(main, "edit", "name - old");
-				string shown = null;
-				var seen = Ui.Run(() => Ui.Click(main, "miEdit_Click"), form =>
-				{
-					shown = Ui.Get<TextBox>(form, "txtValue").Text;
-					Ui.Get<TextBox>(form, "txtValue").Text = "new";
-					Ui.Click(form, "btnSave_Click");
-				});
-				Assert.Equal("old", shown);
-				Assert.Contains("Key Was Edited", seen);
-				Assert.Equal("new", Ui.Open("edit").GetValue("name"));
-				Assert.Equal("name - new", node.Text);
+				TreeNode parent = Ui.SelectKey(main, "gone", "name - old").Parent;
+				if (keyGone)
+					Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("software\\neotest\\gone");
+				else
+					Microsoft.Win32.Registry.CurrentUser.OpenSubKey("software\\neotest\\gone", true).DeleteValue("name");
+				Assert.Equal(new[] { "Edit Registry Value", "Key Was Deleted" },
+					Ui.Run(() => Ui.Click(main, "miEdit_Click"), form => Ui.Click(form, "btnDelete_Click")));
+				Assert.Equal(new[] { " - keep" }, Ui.Texts(parent));
+				Assert.Equal(keyGone ? null : "keep", keyGone ? Ui.Open("gone") : Ui.Open("gone").GetValue(""));
+			}
+		}
+
+		[Fact]
+		public void SelectingAKeyThatIsGoneLeavesTheTreeDrawing()
+		{
+			Ui.Key("lost");
+			Ui.Key("shown").CreateSubKey("sub");
+			using (frmMain main = Ui.Start())
+			{
+				Ui.SelectKey(main);
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("software\\neotest\\lost");
+				Ui.SelectKey(main, "lost");
+				Assert.True(Ui.SelectKey(main, "shown").Nodes[0].IsVisible);
 			}
 		}
 
@@ -135,6 +199,9 @@ namespace CysaTia.NeoRegEdit.Tests
 			using (frmMain main = Ui.Start())
 			{
 				Ui.SelectKey(main, "rename", "old");
+				// Saved under its own name, the folder stays as it is.
+				Ui.Run(() => Ui.Click(main, "miEditFolder_Click"), form => Ui.Click(form, "btnSave_Click"));
+				Assert.Equal("2", Ui.Open("rename\\old").GetValue("v"));
 				Ui.Run(() => Ui.Click(main, "miEditFolder_Click"), form =>
 				{
 					Ui.Get<TextBox>(form, "txtFolder").Text = "new";

@@ -65,7 +65,41 @@ namespace CysaTia.NeoRegEdit.Tests
 				Assert.Equal(new[] { box }, Ui.Run(() => Ui.Click(tweaks, "btnImplement_Click")));
 			}
 			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("system\\gwe\\menu");
-			Assert.Equal(keyPresent ? "0" : null, key == null ? null : key.GetValue("AniType"));
+			Assert.Equal(keyPresent ? (object)0 : null, key == null ? null : key.GetValue("AniType"));
+		}
+
+		/// <summary>
+		/// Tip 1 renames a value with its data, tip 21 moves every cache path, tip 26 shows script
+		/// errors and tip 27 writes the User Agent key.
+		/// </summary>
+		[Fact]
+		public void TweakItWritesWhatItsTipSays()
+		{
+			Microsoft.Win32.RegistryKey machine = Microsoft.Win32.Registry.LocalMachine;
+			string settings = "software\\microsoft\\windows\\currentversion\\internet settings\\";
+			machine.CreateSubKey("controlpanel\\adminpassword").SetValue("Redirect", "applet");
+			machine.CreateSubKey(settings + "cache\\content");
+			machine.CreateSubKey(settings + "cache\\paths").SetValue("Directory", @"\Windows\Temporary Internet Files\");
+			for (int i = 1; i <= 4; i++)
+				machine.CreateSubKey(settings + "cache\\paths\\path" + i).SetValue("CachePath", @"\Windows\Temporary Internet Files\cache" + i);
+			machine.CreateSubKey(settings + "user agent");
+			Microsoft.Win32.Registry.CurrentUser.CreateSubKey("software\\microsoft\\internet explorer\\main");
+			using (Tweaks tweaks = new Tweaks())
+			{
+				foreach (string tip in new[] { "1", "21", "26", "27" })
+				{
+					while (Page(tweaks) != tip)
+						Ui.Click(tweaks, "btnNext_Click");
+					Assert.Equal(new[] { "Registry Tweak Added" }, Ui.Run(() => Ui.Click(tweaks, "btnImplement_Click")));
+				}
+			}
+			Assert.Equal(new[] { "xRedirect" }, machine.OpenSubKey("controlpanel\\adminpassword").GetValueNames());
+			Assert.Equal("applet", machine.OpenSubKey("controlpanel\\adminpassword").GetValue("xRedirect"));
+			Assert.Equal(@"\Storage Card\Temporary Internet Files", machine.OpenSubKey(settings + "cache\\paths").GetValue("Directory"));
+			Assert.Equal(@"\Storage Card\Temporary Internet Files\cache4", machine.OpenSubKey(settings + "cache\\paths\\path4").GetValue("CachePath"));
+			Assert.Equal(1, Microsoft.Win32.Registry.CurrentUser.OpenSubKey("software\\microsoft\\internet explorer\\main").GetValue("ShowScriptErrors"));
+			Microsoft.Win32.RegistryKey agent = machine.OpenSubKey(settings + "user agent");
+			Assert.Equal(new object[] { "Mozilla/4.0", "MSIE 5.5", "Windows NT 5.0" }, new[] { agent.GetValue(""), agent.GetValue("Version"), agent.GetValue("Platform") });
 		}
 
 		[Fact]

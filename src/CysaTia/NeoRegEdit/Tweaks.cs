@@ -363,19 +363,16 @@ namespace CysaTia.NeoRegEdit
             switch(txtCount.Text){
                 case "1":
                 {
-						// The delete and the write are separate steps with no rollback. If the
-						// write throws after the delete succeeds, "Redirect" is already gone and
-						// the user still sees the error box.
+						// The rename writes "xRedirect" with the data of "Redirect" (or the data
+						// that an earlier rename kept) before it deletes "Redirect".
 						try {
-							// OpenSubKey is called on the result of the first OpenSubKey. If
-							// either returns null, the chained call throws, and the catch below
-							// reports it.
-							OpenNETCF.Win32.Registry.LocalMachine.OpenSubKey("ControlPanel", true).OpenSubKey
-                                ("AdminPassword", true).DeleteValue("Redirect", false); //Ignore exception when not found
                             // The lower-case path is acceptable because GetKeyToPath upper-cases
                             // the root part before matching it. Only the part after the root keeps
-                            // its case.
-                            WriteTweak("\\hkey_local_machine\\controlpanel\\adminpassword", "xRedirect", "");
+                            // its case. A missing key gives null, and the catch below reports it.
+                            OpenNETCF.Win32.RegistryKey adminKey = GetKeyToPath("\\hkey_local_machine\\controlpanel\\adminpassword", true);
+                            adminKey.SetValue("xRedirect", adminKey.GetValue("Redirect", adminKey.GetValue("xRedirect", "")));
+                            adminKey.DeleteValue("Redirect", false); //Ignore exception when not found
+                            Global.CloseParentKey(adminKey);
 								MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -403,7 +400,7 @@ namespace CysaTia.NeoRegEdit
                 case "3":
                 {
                         try {
-							WriteTweak(@"\HKEY_CURRENT_USER\Software\Microsoft\Shell", "ClearType", "1");
+							WriteTweak(@"\HKEY_CURRENT_USER\Software\Microsoft\Shell", "ClearType", 1);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -416,7 +413,7 @@ namespace CysaTia.NeoRegEdit
                 case "4":
                 {
                         try {
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SYSTEM\GWE\Menu", "AniType", "0");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SYSTEM\GWE\Menu", "AniType", 0);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -429,9 +426,8 @@ namespace CysaTia.NeoRegEdit
                 case "5":
                 {
 					try {
-						// WriteTweak always passes a string, so this value is stored in whatever
-						// form SetValue gives a string argument.
-						WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Shell", "TBOpt", "13 00 00 00");
+						// A binary value, as the tip says: the bytes 13 00 00 00.
+						WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Shell", "TBOpt", new byte[] { 0x13, 0, 0, 0 });
 						MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                             MessageBoxDefaultButton.Button1);
 					}
@@ -497,7 +493,7 @@ namespace CysaTia.NeoRegEdit
 							// Same pattern as the other writes: one WriteTweak call followed by
 							// the success box. The success box is reached only if the write
 							// returns without throwing.
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SYSTEM\GWE", "Animate", "1");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SYSTEM\GWE", "Animate", 1);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -516,7 +512,7 @@ namespace CysaTia.NeoRegEdit
                 case "16":
                 {
 						try {
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\Comm\Tcpip\Parms", "TcpWindowSize", "65535");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\Comm\Tcpip\Parms", "TcpWindowSize", 65535);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -541,7 +537,7 @@ namespace CysaTia.NeoRegEdit
                 case "19":
                 {
 						try {
-							WriteTweak(@"\HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Internet Settings", "ClearTypeText", "1");
+							WriteTweak(@"\HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Internet Settings", "ClearTypeText", 1);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -554,7 +550,7 @@ namespace CysaTia.NeoRegEdit
                 case "20":
                 {
 						try {
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\Drivers\PCMCIA", "NoBatteryCheck", "0");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\Drivers\PCMCIA", "NoBatteryCheck", 0);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -568,6 +564,13 @@ namespace CysaTia.NeoRegEdit
                 {
 						try {
 							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Cache\Content", "CachePath", @"\Storage Card\Temporary Internet Files");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Cache\Paths", "Directory", @"\Storage Card\Temporary Internet Files");
+							// Each of Path1 to Path4 keeps the ending of its own CachePath.
+							for (int i = 1; i <= 4; i++) {
+								OpenNETCF.Win32.RegistryKey pathKey = GetKeyToPath(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Cache\Paths\Path" + i, true);
+								pathKey.SetValue("CachePath", ((string)pathKey.GetValue("CachePath")).Replace(@"\Windows\", @"\Storage Card\"));
+								Global.CloseParentKey(pathKey);
+							}
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -588,8 +591,8 @@ namespace CysaTia.NeoRegEdit
 						try {
 							// The two writes are separate. If the second fails, "Right" stays
 							// written while the catch still reports an error.
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows Media Player 2\Buttons", "Right", "39");
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows Media Player 2\Buttons", "Left", "37");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows Media Player 2\Buttons", "Right", 39);
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows Media Player 2\Buttons", "Left", 37);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -617,7 +620,7 @@ namespace CysaTia.NeoRegEdit
                 case "26":
                 {
 						try {
-							WriteTweak(@"\HKEY_CURRENT_USER\Software\Microsoft\Internet Explorer\Main", "ShowScriptErrors", "0");
+							WriteTweak(@"\HKEY_CURRENT_USER\Software\Microsoft\Internet Explorer\Main", "ShowScriptErrors", 1);
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -630,11 +633,12 @@ namespace CysaTia.NeoRegEdit
                 case "27":
                 {
 						try {
-							// Three writes to the same key, each opening and closing it again. A
-							// failure part way leaves the earlier values in place.
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings", "User Agent", "Mozilla/4.0");
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings", "Version", "MSIE 5.5");
-							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings", "Platform", "Windows NT 5.0");
+							// Three writes to the User Agent key (the first to its default value), each
+							// opening and closing it again. A failure part way leaves the earlier
+							// values in place.
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\User Agent", "", "Mozilla/4.0");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\User Agent", "Version", "MSIE 5.5");
+							WriteTweak(@"\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\User Agent", "Platform", "Windows NT 5.0");
 							MessageBox.Show("Registry Tweak Added", "Tweak", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button1);
 						}
@@ -648,18 +652,23 @@ namespace CysaTia.NeoRegEdit
 		}
 
 		/// <summary>
-		/// Opens the key at parentFolder for writing, sets one named value, and closes the key.
+		/// Opens the key at parentFolder for writing, sets one named value, and closes the key. The
+		/// value keeps its type: a string, an int for a DWORD or a byte array for binary data.
 		/// parentFolder must start with a backslash followed by a root name, for example
 		/// "\HKEY_LOCAL_MACHINE\SYSTEM\GWE". If the key cannot be resolved, MyKey is null and
 		/// SetValue throws.
 		/// </summary>
-		private void WriteTweak(string parentFolder, string Key, string valueToSet){
+		private void WriteTweak(string parentFolder, string Key, object valueToSet){
 			OpenNETCF.Win32.RegistryKey MyKey = GetKeyToPath(parentFolder, true);
 			
-			// Any exception here skips the close below and travels to the caller's catch block.
-			MyKey.SetValue(Key, valueToSet);
-			// Closing goes through Global.CloseParentKey and not through a call on MyKey directly.
-			Global.CloseParentKey(MyKey);
+			// Any exception here travels to the caller's catch block, after the close below.
+			try {
+				MyKey.SetValue(Key, valueToSet);
+			}
+			finally {
+				// Closing goes through Global.CloseParentKey and not through a call on MyKey directly.
+				Global.CloseParentKey(MyKey);
+			}
 		}
 
 		/// <summary>

@@ -215,9 +215,9 @@ namespace CysaTia.NeoRegEdit
 				Global.CloseParentKey(currentKey);
 				if(RegistryFolderChanged!=null)
 				{
-					// Listeners receive the text box contents, which Load filled with
-					// _editedFolder.
-					RegistryFolderChanged(this.txtFolder.Text,TypeOfFolderChangeENUM.Deleted);
+					// Listeners receive the name of the deleted folder, whatever the text box
+					// holds now.
+					RegistryFolderChanged(_editedFolder,TypeOfFolderChangeENUM.Deleted);
 				}
 				MessageBox.Show("Folder Was Deleted","Info",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 				this.Close();

@@ -183,9 +183,9 @@ namespace CysaTia.NeoRegEdit
 				this.btnDelete.Enabled=true;
 				txtValue.Focus();
 				// The value is reopened from the registry at load time, so the text shows its
-				// current contents rather than a cached copy.
+				// current contents rather than a cached copy. A key that is gone shows nothing.
 				RegistryKey currentKey=GetKeyToPath(this._tagClass.FullPath,true);
-				Object oValue = currentKey.GetValue(this._tagClass.Value);
+				Object oValue = currentKey == null ? null : currentKey.GetValue(this._tagClass.Value);
 				if (oValue != null)
 				{
 					this.txtKey.Text=_tagClass.Value;
@@ -208,7 +208,8 @@ namespace CysaTia.NeoRegEdit
 						txtValue.Text = oValue.ToString();
 					}
 				}
-				Global.CloseParentKey(currentKey);
+				if (currentKey != null)
+					Global.CloseParentKey(currentKey);
 			}
 			else
 			{
@@ -231,9 +232,21 @@ namespace CysaTia.NeoRegEdit
 				if(_EditMode)
 				{
 					RegistryKey currentKey= GetKeyToPath(_tagClass.FullPath,true);
-					// This always writes the text as a string, whatever type the value had before,
-					// including binary values shown in hex.
-					currentKey.SetValue(_tagClass.Value,txtValue.Text);
+					// The text is written back in the value's own type: a number for a DWORD value,
+					// and hex pairs, as Load shows them, for a binary value.
+					Object oValue = currentKey.GetValue(_tagClass.Value);
+					if(oValue is int)
+						currentKey.SetValue(_tagClass.Value,Convert.ToInt32(txtValue.Text));
+					else if(oValue is byte[])
+					{
+						string[] pairs=txtValue.Text.Split(new char[]{' '},StringSplitOptions.RemoveEmptyEntries);
+						byte[] bytes=new byte[pairs.Length];
+						for(int i=0;i<pairs.Length;i++)
+							bytes[i]=Convert.ToByte(pairs[i],16);
+						currentKey.SetValue(_tagClass.Value,bytes);
+					}
+					else
+						currentKey.SetValue(_tagClass.Value,txtValue.Text);
 					Global.CloseParentKey(currentKey);
 					if(RegistryValueChanged!=null)
 					{
@@ -262,7 +275,9 @@ namespace CysaTia.NeoRegEdit
 				}
 			}
 			catch
-			{}
+			{
+				MessageBox.Show("Error Saving Key","Error",MessageBoxButtons.OK,MessageBoxIcon.Hand,MessageBoxDefaultButton.Button1);
+			}
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -275,10 +290,13 @@ namespace CysaTia.NeoRegEdit
 			if(_EditMode)
 			{
 				RegistryKey currentKey=this.GetKeyToPath(_tagClass.FullPath,true);
-				// Passing false means a missing value does not throw. The name comes from the
-				// disabled txtKey, which holds _tagClass.Value.
-				currentKey.DeleteValue(this.txtKey.Text,false);
-				Global.CloseParentKey(currentKey);
+				// Passing false means a missing value does not throw; a missing key is skipped. The
+				// name is _tagClass.Value, even where Load found no value and left txtKey empty.
+				if(currentKey!=null)
+				{
+					currentKey.DeleteValue(_tagClass.Value,false);
+					Global.CloseParentKey(currentKey);
+				}
 				if(RegistryValueChanged!=null)
 				{
 					RegistryValueChanged(_tagClass,TypeOfValueChangeENUM.Deleted);

@@ -293,6 +293,7 @@ namespace CysaTia.NeoRegEdit
 		private void tvMain_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
 			// If a Registry Key, find subkeys and values and display
+			OpenNETCF.Win32.RegistryKey objRootKey = null;
 			try
 			{
 				Cursor.Current = Cursors.WaitCursor;
@@ -304,7 +305,6 @@ namespace CysaTia.NeoRegEdit
 
 				if (g.Type == "K")
 				{
-					OpenNETCF.Win32.RegistryKey objRootKey;
 					objRootKey = GetKeyToPath(g.FullPath);
 					tvMain.BeginUpdate();
 					PopulateTreeControl(e.Node, objRootKey);
@@ -314,8 +314,6 @@ namespace CysaTia.NeoRegEdit
 					g.Type = "E";
 					e.Node.Tag = g;
 					e.Node.ImageIndex = 1;
-					tvMain.EndUpdate();
-					Global.CloseParentKey(objRootKey);
 					this.miEditFolder.Enabled = true;
 					this.miAddFolder.Enabled = true;
 					this.miAddValue.Enabled = true;
@@ -336,6 +334,10 @@ namespace CysaTia.NeoRegEdit
 			}
 			finally
 			{
+				// Also after a failure, so that the tree redraws again and the key is released.
+				tvMain.EndUpdate();
+				if (objRootKey != null)
+					Global.CloseParentKey(objRootKey);
 				Cursor.Current = Cursors.Default;
 			}
 		}
@@ -349,8 +351,8 @@ namespace CysaTia.NeoRegEdit
 		}
 
 		/// <summary>
-		/// Also bound to the top "Modify Registry" item. It needs a selected node with a parent;
-		/// for a root node the exception is swallowed.
+		/// Also bound to the top "Modify Registry" item, so it acts only on a value node; a key
+		/// node's tag must keep its own path.
 		/// </summary>
 		private void miEdit_Click(object sender, System.EventArgs e)
 		{
@@ -358,6 +360,8 @@ namespace CysaTia.NeoRegEdit
 			{
 				TagClass tgTop = (TagClass)tvMain.SelectedNode.Parent.Tag;
 				TagClass tgChild = (TagClass)tvMain.SelectedNode.Tag;
+				if (tgChild.Type != "V")
+					return;
 				// Overwrites the value node's tag in place with the owning key's path, which is
 				// the path NodeEdited opens. The value name stays in Value.
 				tgChild.FullPath = tgTop.FullPath;
@@ -382,8 +386,10 @@ namespace CysaTia.NeoRegEdit
 			// Access the key
 			OpenNETCF.Win32.RegistryKey keyWrt = GetKeyToPath(tg.FullPath, true);
 
-			// Get the value
-			object value = keyWrt.GetValue(tg.Value);
+			// Get the value; a key that is gone has none
+			object value = keyWrt == null ? null : keyWrt.GetValue(tg.Value);
+			if (keyWrt != null)
+				Global.CloseParentKey(keyWrt);
 
 			switch(ChangeType)
 			{
@@ -475,6 +481,10 @@ namespace CysaTia.NeoRegEdit
 				case TypeOfFolderChangeENUM.Edited:
 					//Keep track of the current node, so we can get all its parts once the rename is done
 					string KeyName = tvMain.SelectedNode.Text;
+					// Under its own name, in any case, the key would be copied onto itself and then
+					// deleted, so nothing is done.
+					if (String.Compare(NewName, KeyName, true) == 0)
+						break;
 					// Captured before the new sibling is added. The old node stays selected, so
 					// the final Remove deletes it.
 					string OldFullPath = tvMain.SelectedNode.FullPath;
