@@ -8,18 +8,18 @@ namespace OpenNETCF.Win32
 		/// <summary>
 		/// registry Key HKEY_LOCAL_MACHINE
 		/// </summary>
-		public static readonly RegistryKey LocalMachine = new RegistryKey(0x80000002u, "\\HKEY_LOCAL_MACHINE", true, true);
+		public static readonly RegistryKey LocalMachine = new RegistryKey((uint)RootKeys.LocalMachine, "\\HKEY_LOCAL_MACHINE", true, true);
 		/// <summary>
 		/// registry Key HKEY_CURRENT_USER
 		/// </summary>
-		public static readonly RegistryKey CurrentUser = new RegistryKey(0x80000001u, "\\HKEY_CURRENT_USER", true, true);
+		public static readonly RegistryKey CurrentUser = new RegistryKey((uint)RootKeys.CurrentUser, "\\HKEY_CURRENT_USER", true, true);
 		/// <summary>
 		/// registry Key HKEY_CLASSES_ROOT
 		/// </summary>
-		public static readonly RegistryKey ClassesRoot = new RegistryKey(0x80000000u, "\\HKEY_CLASSES_ROOT", true, true);
+		public static readonly RegistryKey ClassesRoot = new RegistryKey((uint)RootKeys.ClassesRoot, "\\HKEY_CLASSES_ROOT", true, true);
 		/// <summary>
 		/// registry Key HKEY_USERS
 		/// </summary>
-		public static readonly RegistryKey Users = new RegistryKey(0x80000003u, "\\HKEY_USERS", true, true);
+		public static readonly RegistryKey Users = new RegistryKey((uint)RootKeys.Users, "\\HKEY_USERS", true, true);
 	}
 }
