@@ -658,12 +658,12 @@ namespace CysaTia.NeoRegEdit
 		/// "\HKEY_LOCAL_MACHINE\SYSTEM\GWE". If the key cannot be resolved, MyKey is null and
 		/// SetValue throws.
 		/// </summary>
-		private void WriteTweak(string parentFolder, string Key, object valueToSet){
+		private void WriteTweak(string parentFolder, string valueName, object valueToSet){
 			OpenNETCF.Win32.RegistryKey MyKey = GetKeyToPath(parentFolder, true);
 			
 			// Any exception here travels to the caller's catch block, after the close below.
 			try {
-				MyKey.SetValue(Key, valueToSet);
+				MyKey.SetValue(valueName, valueToSet);
 			}
 			finally {
 				// Closing goes through Global.CloseParentKey and not through a call on MyKey directly.
@@ -690,8 +690,8 @@ namespace CysaTia.NeoRegEdit
             // returned unopened.
             if (iPos != -1)
             {
-                // With iPos 18 in the example above, this gives "Software\Microsoft\Shell". The
-                // subkey part keeps its original case.
+                // For "\HKEY_CURRENT_USER\Software\Microsoft\Shell", iPos is 18 and this gives
+                // "Software\Microsoft\Shell". The subkey part keeps its original case.
                 strSubKey = keyPath.Substring(iPos + 1);
                 // This keeps the leading backslash, giving "\HKEY_CURRENT_USER". The comparisons
                 // below therefore succeed only if the root key Name has that same form.
