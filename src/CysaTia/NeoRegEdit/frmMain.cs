@@ -20,7 +20,7 @@ namespace CysaTia.NeoRegEdit
 		private System.Windows.Forms.MenuItem miAddValue;
 		private System.Windows.Forms.MenuItem miAddFolder;
 		private System.Windows.Forms.MenuItem miEditFolder;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem miViewTweaks;
 		private System.Windows.Forms.MenuItem mniAbout;
 		private System.Windows.Forms.MainMenu mainMenu1;
 
@@ -56,7 +56,7 @@ namespace CysaTia.NeoRegEdit
 			this.miEditValue = new System.Windows.Forms.MenuItem();
 			this.miAddFolder = new System.Windows.Forms.MenuItem();
 			this.miAddValue = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.miViewTweaks = new System.Windows.Forms.MenuItem();
 			this.mniAbout = new System.Windows.Forms.MenuItem();
 			this.tvMain = new System.Windows.Forms.TreeView();
 			this.imgTree = new System.Windows.Forms.ImageList();
@@ -64,7 +64,7 @@ namespace CysaTia.NeoRegEdit
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.Add(this.miModify);
-			this.mainMenu1.MenuItems.Add(this.menuItem1);
+			this.mainMenu1.MenuItems.Add(this.miViewTweaks);
 			this.mainMenu1.MenuItems.Add(this.mniAbout);
 			// 
 			// miModify
@@ -100,10 +100,10 @@ namespace CysaTia.NeoRegEdit
 			this.miAddValue.Text = "Add Value";
 			this.miAddValue.Click += new System.EventHandler(this.miAddValue_Click);
 			// 
-			// menuItem1
+			// miViewTweaks
 			// 
-			this.menuItem1.Text = "View Tweaks";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.miViewTweaks.Text = "View Tweaks";
+			this.miViewTweaks.Click += new System.EventHandler(this.miViewTweaks_Click);
 			// 
 			// mniAbout
 			// 
@@ -603,7 +603,7 @@ namespace CysaTia.NeoRegEdit
 			}
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void miViewTweaks_Click(object sender, System.EventArgs e)
 		{
 			Tweaks tweaks = new Tweaks();
 			tweaks.ShowDialog();
