@@ -202,7 +202,7 @@ namespace CysaTia.NeoRegEdit
 					{
 						byte[] bIn = (byte[])value;
 						StringBuilder sb = new StringBuilder(bIn.Length);
-						sb.Append(namevalue.ToString());
+						sb.Append(namevalue);
 						sb.Append(" - ");
 						foreach (byte b in bIn)
 						{
@@ -215,11 +215,10 @@ namespace CysaTia.NeoRegEdit
 					}
 					else
 					{
-						Node.Text = namevalue.ToString() + " - " + value.ToString();
+						Node.Text = namevalue + " - " + value.ToString();
 						Node.ImageIndex = 2;
 						Node.SelectedImageIndex = 2;
 					}
-					Node.Tag = "V";
 					TagClass g = new TagClass();
 					g.Type = "V";
 					g.Value = namevalue;
