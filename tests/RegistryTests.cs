@@ -4,7 +4,7 @@ using Xunit;
 namespace CysaTia.NeoRegEdit.Tests
 {
 	/// <summary>
-	/// The registry jobs, run from the main window's handlers and the dialogs they open.
+	/// Browsing and editing the registry through the main window's handlers and the dialogs they open.
 	/// </summary>
 	public class RegistryTests
 	{
