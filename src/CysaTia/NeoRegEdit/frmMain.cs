@@ -172,8 +172,8 @@ namespace CysaTia.NeoRegEdit
 		public void PopulateTreeControl(TreeNode parentNode, OpenNETCF.Win32.RegistryKey rootKey)
 		{
 			//First update the nodes
-			string[] Subkeyname = rootKey.GetSubKeyNames();
-			foreach (string subkeyname in Subkeyname)
+			string[] subkeyNames = rootKey.GetSubKeyNames();
+			foreach (string subkeyname in subkeyNames)
 			{
 				TreeNode Node = new TreeNode();
 				Node.Text = subkeyname;
@@ -188,8 +188,8 @@ namespace CysaTia.NeoRegEdit
 			}
 
 			// Second add the values
-			string[] nameValue = rootKey.GetValueNames();
-			foreach (string namevalue in nameValue)
+			string[] valueNames = rootKey.GetValueNames();
+			foreach (string namevalue in valueNames)
 			{
 				object value = rootKey.GetValue(namevalue);
 				// A value that comes back null gets no node.
@@ -529,8 +529,8 @@ namespace CysaTia.NeoRegEdit
 			//copying the Subnodes, and their values, along with their subkeys nodes and values.
 			OpenNETCF.Win32.RegistryKey oldKey = GetKeyToPath(oldNodePath, false);
 			OpenNETCF.Win32.RegistryKey newKey = GetKeyToPath(newNodePath, true);
-			string[] Subkeyname = oldKey.GetSubKeyNames();
-			foreach (string subkeyname in Subkeyname)
+			string[] subkeyNames = oldKey.GetSubKeyNames();
+			foreach (string subkeyname in subkeyNames)
 			{
 				OpenNETCF.Win32.RegistryKey keyNew = null;
 				keyNew = newKey.CreateSubKey(subkeyname);
@@ -539,8 +539,8 @@ namespace CysaTia.NeoRegEdit
 				// writing.
 				MoveNodes(oldNodePath + "\\" + subkeyname, newNodePath + "\\" + subkeyname);
 			}
-			string[] nameValue = oldKey.GetValueNames();
-			foreach (string namevalue in nameValue)
+			string[] valueNames = oldKey.GetValueNames();
+			foreach (string namevalue in valueNames)
 			{
 				newKey.SetValue(namevalue, oldKey.GetValue(namevalue));
 			}
